@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using LibUtilidades.ObjectsData;
+using LibUtilidades.LorneDorWsdl;
+
+namespace LibUtilidades.Core
+{
+    /// <summary>
+    /// Lazily created singleton holding the list of companies from the remote service and the one
+    /// the user selected.
+    /// </summary>
+    public class ControllerEmpresas
+    {
+        private static volatile ControllerEmpresas instancia = null;
+        private List<DataEmpresas> listaEmpresas = new List<DataEmpresas>();
+        private DataEmpresas selected = null;
+        private int hilosMaximos = 10;
+
+        private ControllerEmpresas()
+        {
+        }
+
+        /// <summary>
+        /// The null check is not locked, so two threads calling at the same time can each build
+        /// their own instance.
+        /// </summary>
+        public static ControllerEmpresas getSingleton()
+        {
+            if (instancia == null)
+            {
+                instancia = new ControllerEmpresas();
+            }
+            return instancia;
+        }
+        /// <summary>
+        /// Replaces the shared instance with an empty one; any caller still holding the old
+        /// reference keeps its list and selection.
+        /// </summary>
+        public void reinicia() {
+            instancia = new ControllerEmpresas();
+        }
+
+        public void conectaDocsDigs(DataControl datos)
+        {
+            PrincipalLorneDor client = new PrincipalLorneDor();
+            string empresasEncriptadas = client.listaEmpresas(datos);
+            generaEmpresas(empresasEncriptadas);
+        }
+
+        /// <summary>
+        /// Expected input is records split by '|', each "group;address address", with both halves
+        /// Base64 encoded and separated by a space. The decoded second half has the form
+        /// "RFC-name". Input without ';' adds nothing; a record without a space or ';' throws.
+        /// Entries are appended, never cleared.
+        /// </summary>
+        public void generaEmpresas(String cadena)
+        {
+            if (cadena.Contains(";"))
+            {
+                if (cadena.Contains("|"))
+                {
+                    String[] temp = cadena.Split('|');
+                    foreach (String item in temp)
+                    {
+                        if (item.Contains(";"))
+                        {
+                            String[] run = item.Split(';');
+                            String[] dirEncodeBase64 = run[1].Split(' ');
+                            // Encoding.Default is the machine's ANSI code page, so the text only
+                            // decodes correctly if the sender used the same code page.
+                            String direccion = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[0]));
+                            String razonSocial = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[1]));
+                            String[] rfc = razonSocial.Split('-');
+                            // Example: decoded "ABC123-Company" gives RFC "ABC123" and name
+                            // "Company".
+                            listaEmpresas.Add(new DataEmpresas(run[0], direccion, rfc[0], razonSocial.Replace(rfc[0] + "-", "")));
+                        }
+
+                    }
+                }
+                else
+                {
+                    String[] run = cadena.Split(';');
+                    String[] dirEncodeBase64 = run[1].Split(' ');
+                    String direccion = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[0]));
+                    String razonSocial = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[1]));
+                    String[] rfc = razonSocial.Split('-');
+                    listaEmpresas.Add(new DataEmpresas(run[0], direccion, rfc[0], razonSocial.Replace(rfc[0] + "-", "")));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns a flat list where each new group gets a non-selectable header row placed before
+        /// its companies. Groups only merge if they are next to each other in the list.
+        /// </summary>
+        public DataEmpresas[] obtenerArrayEmps()
+        {
+            int cont = 0;
+            int contDosPor1 = 0;
+            String cadena = "";
+            foreach (DataEmpresas daE in listaEmpresas)
+            {
+                if (!cadena.Equals(daE.GrupoEmpresa)) {
+                    cadena = daE.GrupoEmpresa;
+                    // The first pass counts group changes so the array can be sized. Example: 3
+                    // companies in groups A, A, B give 3 + 2 = 5 slots.
+                    contDosPor1++;
+                }
+            }
+            DataEmpresas[] array = new DataEmpresas[listaEmpresas.Count+ contDosPor1];
+            cadena = "";
+            foreach (DataEmpresas daE in listaEmpresas)
+            {
+                if (!cadena.Equals(daE.GrupoEmpresa))
+                {
+                    cadena = daE.GrupoEmpresa;
+                    DataEmpresas empx = new DataEmpresas();
+                    empx.NombreEmpresa = daE.GrupoEmpresa;
+                    // The header takes the RFC of the first company in its group.
+                    empx.RfcEmpresa = daE.RfcEmpresa;
+                    empx.Selectable = false;
+                    array[cont] = empx;
+                    cont++;
+                }
+                array[cont] = daE;
+                cont++;
+            }
+            return array;
+        }
+        public DataEmpresas Selected
+        {
+            get { return selected; }
+            set { selected = value; }
+        }
+        public List<DataEmpresas> ListaEmpresas
+        {
+            get { return listaEmpresas; }
+            set { listaEmpresas = value; }
+        }
+
+        public int HilosMaximos
+        {
+            get { return hilosMaximos; }
+            set { hilosMaximos = value; }
+        }
+    }
+}

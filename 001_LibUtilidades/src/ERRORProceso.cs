@@ -1,0 +1,20 @@
+namespace LibUtilidades {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+        public enum ERRORProceso {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("")]
+        Item,
+        
+        /// <remarks/>
+        Sellado,
+        
+        /// <remarks/>
+        Timbrado,
+    }
+}

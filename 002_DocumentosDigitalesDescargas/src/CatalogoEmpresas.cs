@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using LibUtilidades.ObjectsData;
+using MadMilkman.Ini;
+
+namespace DocumentosDigitalesDescargas
+{
+    public partial class CatalogoEmpresas : Form
+    {
+        private DataEmpresas[] listaEmp;
+        private DataEmpresas empSel;
+
+        public CatalogoEmpresas()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// ListaEmp must be assigned before calling this. Selectable companies are grouped under
+        /// their GrupoEmpresa. Other companies get a top-level node keyed by their own
+        /// NombreEmpresa.
+        /// </summary>
+        public void renderizaLista()
+        {
+
+            Dictionary<string, List<TreeNode>> noGrupoEmpresas = new Dictionary<string, List<TreeNode>>();
+            string nodeKeyToAdd = "";
+            for (int i = 0; i < listaEmp.Length; i++)
+            {
+                DataEmpresas actual = listaEmp[i];
+                List<TreeNode> tnList = new List<TreeNode>();
+
+                if (actual.Selectable)
+                    nodeKeyToAdd = actual.GrupoEmpresa;
+                else
+                    nodeKeyToAdd = actual.NombreEmpresa;
+
+                // Companies that share a key share one list, so each group yields a single
+                // top-level node.
+                if (noGrupoEmpresas.TryGetValue(nodeKeyToAdd, out tnList))
+                {
+                    tnList.Add(new TreeNode(actual.NombreEmpresa));
+                }
+                else
+                {
+                    noGrupoEmpresas.Add(nodeKeyToAdd,new List<TreeNode>());
+                }
+
+            }
+
+            foreach (KeyValuePair<string, List<TreeNode>> parent in noGrupoEmpresas)
+            {
+                List<TreeNode> childs = parent.Value;
+                // Each parent node is built with its children already attached, so the tree is
+                // filled in one pass.
+                TreeNode tn = new TreeNode(parent.Key, childs.ToArray());
+                treeView1.Nodes.Add(tn);
+            }
+        }
+
+        public DataEmpresas[] ListaEmp
+        {
+            get { return listaEmp; }
+            set { listaEmp = value; }
+        }
+
+        public DataEmpresas EmpSel
+        {
+            get { return empSel; }
+            set { empSel = value; }
+        }
+
+        /// <summary>
+        /// This only shows the chosen node's text. EmpSel is not assigned here.
+        /// </summary>
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TreeNode selectedNode = treeView1.SelectedNode;
+            MessageBox.Show(String.Format("Ha seleccionado: {0}", selectedNode.Text));
+        }
+    }
+}
