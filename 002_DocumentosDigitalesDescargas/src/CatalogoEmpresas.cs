@@ -73,11 +73,13 @@ namespace DocumentosDigitalesDescargas
         }
 
         /// <summary>
-        /// This only shows the chosen node's text. EmpSel is not assigned here.
+        /// Shows the chosen node's text and sets EmpSel to the selectable company of that name; a
+        /// group header chooses nothing.
         /// </summary>
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
             TreeNode selectedNode = treeView1.SelectedNode;
+            empSel = listaEmp.FirstOrDefault(emp => emp.Selectable && emp.NombreEmpresa == selectedNode.Text);
             MessageBox.Show(String.Format("Ha seleccionado: {0}", selectedNode.Text));
         }
     }

@@ -98,7 +98,7 @@ namespace LibUtilidades.ExportacionMasiva
                         if (resp.getMsjError().Length > 0)
                         {
                             string tmp = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
-                            if (!File.Exists(tmp))
+                            if (copia && !File.Exists(tmp))
                             {
                                 File.WriteAllLines(tmp, lines);
                             }
@@ -166,7 +166,7 @@ namespace LibUtilidades.ExportacionMasiva
                         if (resp.getMsjError().Length > 0)
                         {
                             string tmp = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
-                            if (!File.Exists(tmp))
+                            if (copia && !File.Exists(tmp))
                             {
                                 File.Copy(this.pathFile, tmp);
                             }

@@ -1,5 +1,4 @@
 using System;
-using LibUtilidades.ServiceRefBuzon;
 
 namespace LibUtilidades.ObjectsData
 {

@@ -1,6 +1,5 @@
 #define TRACE
 
-using LibUtilidades.Certificados;
 
 using System;
 using System.ComponentModel;
@@ -12,13 +11,13 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using LibUtilidades.Firmar.SAT;
-using LibUtilidades.Base;
 using LibUtilidades.ObjectsData;
 using System.Collections;
 
 using DocumentosDigitalesDescargas.NavegadorDescarga;
 using DatosCfdiSat = LibAdminCfdi.AdminCFDI.DatosCfdiSat;
+using frmProgress = LibUtilidades.frmProgresoUpload;
+using MainForm = LibAdminCfdi.frmMain;
 
 namespace LibAdminCfdi
 {

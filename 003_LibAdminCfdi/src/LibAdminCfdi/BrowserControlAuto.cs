@@ -5,6 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
+using frmProgress = LibUtilidades.frmProgresoUpload;
+using MainForm = LibAdminCfdi.frmMain;
 
 namespace LibAdminCfdi
 {
