@@ -62,10 +62,13 @@ namespace LibUtilidades.ExportacionMasiva {
                         if (hiloActual == indice) {
                             hiloActual++;
                             if (!workThread.isAlive()) {
-                                // A reused worker gets only PathFile and Registra. Datos, Elimina,
-                                // RfcEmpresa and Copia keep the values it was created with.
+                                // A reused worker gets this task's settings, as a new one does.
                                 workThread.PathFile = pathFile;
+                                workThread.Datos = datos;
+                                workThread.Elimina = elimina;
                                 workThread.Registra = registra;
+                                workThread.RfcEmpresa = rfcEmpresa;
+                                workThread.Copia = copia;
                                 workThread.run();
                                 fin = false;
                                 break;

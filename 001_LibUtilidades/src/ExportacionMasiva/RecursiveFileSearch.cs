@@ -88,7 +88,6 @@ namespace LibUtilidades.ExportacionMasiva
             }
             this.WalkDirectoryTree(startingDirectory);
             ejecuta_y_Espera(false);
-            listaXML.Clear();
         }
         private void WalkDirectoryTree(DirectoryInfo root)
         {

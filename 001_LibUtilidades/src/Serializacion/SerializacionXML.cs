@@ -265,7 +265,7 @@ namespace LibUtilidades.Serializacion
         }
 
         /// <summary>
-        /// Deserializes straight from the stream; the reader created here only matters because
+        /// Deserializes through the reader, which has already buffered the start of the stream;
         /// closing it also closes the stream.
         /// </summary>
         public static T XmlDeserializar<T>(Stream archivo)
@@ -275,7 +275,7 @@ namespace LibUtilidades.Serializacion
                 XmlSerializer Des = new XmlSerializer(typeof(T));
                 XmlTextReader reader = new XmlTextReader(archivo);
 
-                T obj = (T)Des.Deserialize(archivo);
+                T obj = (T)Des.Deserialize(reader);
 
                 reader.Close();
                 return obj;
