@@ -144,7 +144,8 @@ namespace DocumentosDigitalesDescargas.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(carpeta, "roto.xml")) + "\n", File.ReadAllText(Path.Combine(carpeta, "Bitacora de Importacion", "roto.xml")));
             Assert.False(File.Exists(Path.Combine(carpeta, "Bitacora de Importacion", "otra.xml")));
 
-            // Without "Hacer una copia" the same failure leaves no copy, also on workers reused from the run above.
+            // Without "Hacer una copia" the same failure leaves no copy, also on a worker reused from the run above.
+            ControllerEmpresas.getSingleton().HilosMaximos = 1;
             string otraCarpeta = Ayudas.Temporal();
             File.WriteAllText(Path.Combine(otraCarpeta, "roto.xml"), "<cfdi:Comprobante Rfc=\"CNO010101AB1\"");
             busqueda = new RecursiveFileSearch(new Form());
