@@ -21,6 +21,8 @@ namespace DocumentosDigitalesDescargas
             ManejoIni manejoIni = new ManejoIni();
             if (args.Length == 3)
             {
+                // Under Mono the application-data folder ($XDG_CONFIG_HOME, ~/.config) may not exist yet.
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
                 manejoIni.crearIni(new DataControl(args[0], args[1], args[2], "false", "10"));
             }
             else if (!manejoIni.existeIni())
