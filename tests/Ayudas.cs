@@ -86,6 +86,20 @@ namespace DocumentosDigitalesDescargas.Tests
             }
         }
 
+        /// <summary>
+        /// Pumps the window messages until the condition holds, for at most 20 seconds.
+        /// </summary>
+        public static bool Espera(Func<bool> condicion)
+        {
+            DateTime limite = DateTime.Now.AddSeconds(20);
+            while (!condicion() && DateTime.Now < limite)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condicion();
+        }
+
         public static string CierraBitacora()
         {
             ManagerBitacora.getSingleton().finaliza();

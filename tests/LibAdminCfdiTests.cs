@@ -33,7 +33,11 @@ namespace DocumentosDigitalesDescargas.Tests
             control.pathBandeja = Ayudas.Temporal();
             control.renderWebBrowser = new RenderWebBrowser();
             control.Lista = new List<DatosCfdiSat> { Fila("UUID-R1", true), Fila("UUID-R2", false), Fila("UUID-R3", true) };
+            Assert.True(Ayudas.Espera(() => !control.fondoTrabajador1.IsBusy));
+            control.inicializarBarra();
             control.comienzaDescargaMasiva();
+            // The progress window closes when the download ends, though a row had nothing to download.
+            Assert.True(Ayudas.Espera(() => !control.fondoTrabajador1.IsBusy));
 
             Assert.Equal("", control.respuesta);
             Assert.Equal(new[] { "REC010101BBB_EMI010101AAA_UUID-R1.xml", "REC010101BBB_EMI010101AAA_UUID-R3.xml" },
@@ -56,6 +60,24 @@ namespace DocumentosDigitalesDescargas.Tests
             Assert.Equal(new[] { "EMI010101AAA_REC010101BBB_UUID-E2.xml" },
                 Array.ConvertAll(Directory.GetFiles(Path.Combine(control.pathBandeja, "EMITIDOS")), Path.GetFileName));
             Assert.Equal(1, control.sumaXML);
+        }
+
+        [Fact]
+        public void DescargarTodo_sinPaginaDeResultadosAvisaYCierraLaBarra()
+        {
+            BrowserControlAuto auto = new BrowserControlAuto();
+            Assert.True(Ayudas.Espera(() => !auto.fondoTrabajador1.IsBusy));
+            auto.inicializarBarra();
+            auto.DescargarTodoToolStripButtonClickHandler(13);
+            Assert.StartsWith("BrowserControlAuto.ThreadIteraColumnas()->", auto.respuesta);
+            Assert.True(Ayudas.Espera(() => !auto.fondoTrabajador1.IsBusy));
+
+            BrowserControl control = new BrowserControl();
+            Assert.True(Ayudas.Espera(() => !control.fondoTrabajador1.IsBusy));
+            control.inicializarBarra();
+            control.DescargarTodoToolStripButtonClickHandler(13);
+            Assert.StartsWith("BrowserControl.ThreadIteraColumnas()->", control.respuesta);
+            Assert.True(Ayudas.Espera(() => !control.fondoTrabajador1.IsBusy));
         }
 
         [Fact]

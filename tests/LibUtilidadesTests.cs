@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using LibUtilidades;
 using LibUtilidades.Core;
@@ -28,6 +29,7 @@ namespace DocumentosDigitalesDescargas.Tests
             RESPUESTA[] leidas = {
                 SerializacionXML.XmlDeserializar<RESPUESTA>(new FileInfo(archivo)),
                 SerializacionXML.XmlDeserializarStringXml<RESPUESTA>(SerializacionXML.XmlSerializar11(respuesta)),
+                SerializacionXML.XmlDeserializarStringXml<RESPUESTA>(SerializacionXML.XmlSerializar2(respuesta).ToString()),
                 SerializacionXML.XmlDeserializar<RESPUESTA>(new MemoryStream(SerializacionXML.XmlSerializar1(respuesta).ToArray())) };
             foreach (RESPUESTA leida in leidas)
             {
@@ -144,15 +146,42 @@ namespace DocumentosDigitalesDescargas.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(carpeta, "roto.xml")) + "\n", File.ReadAllText(Path.Combine(carpeta, "Bitacora de Importacion", "roto.xml")));
             Assert.False(File.Exists(Path.Combine(carpeta, "Bitacora de Importacion", "otra.xml")));
 
-            // Without "Hacer una copia" the same failure leaves no copy, also on a worker reused from the run above.
+            // Without "Hacer una copia" the same failures leave no copy, on workers reused from the run
+            // above; with one worker allowed, that one worker takes every file in turn.
             ControllerEmpresas.getSingleton().HilosMaximos = 1;
             string otraCarpeta = Ayudas.Temporal();
-            File.WriteAllText(Path.Combine(otraCarpeta, "roto.xml"), "<cfdi:Comprobante Rfc=\"CNO010101AB1\"");
-            busqueda = new RecursiveFileSearch(new Form());
-            busqueda.Datos = Ayudas.Datos();
-            busqueda.Copia = false;
-            Assert.Contains("Error al importar el archivo: " + Path.Combine(otraCarpeta, "roto.xml"), Ayudas.Importa(busqueda, otraCarpeta));
-            Assert.False(File.Exists(Path.Combine(otraCarpeta, "Bitacora de Importacion", "roto.xml")));
+            for (int i = 0; i < 12; i++)
+                File.WriteAllText(Path.Combine(otraCarpeta, "roto" + i + ".xml"), "<cfdi:Comprobante Rfc=\"CNO010101AB1\"");
+            string otraBitacora = null;
+            Thread importacion = new Thread(() =>
+            {
+                busqueda = new RecursiveFileSearch(new Form());
+                busqueda.Datos = Ayudas.Datos();
+                busqueda.Copia = false;
+                otraBitacora = Ayudas.Importa(busqueda, otraCarpeta);
+            }) { IsBackground = true };
+            importacion.SetApartmentState(ApartmentState.STA);
+            importacion.Start();
+            Assert.True(importacion.Join(TimeSpan.FromSeconds(60)), "La importacion con un solo hilo no termino");
+            for (int i = 0; i < 12; i++)
+            {
+                Assert.Contains("Error al importar el archivo: " + Path.Combine(otraCarpeta, "roto" + i + ".xml"), otraBitacora);
+                Assert.False(File.Exists(Path.Combine(otraCarpeta, "Bitacora de Importacion", "roto" + i + ".xml")));
+            }
+        }
+
+        [Fact]
+        public void ImportarXMLs_alCerrarseAvisaASusSuscriptores()
+        {
+            ImportarXMLs importar = new ImportarXMLs();
+            bool cerrando = false, cerrada = false;
+            importar.FormClosing += (s, e) => cerrando = true;
+            importar.FormClosed += (s, e) => cerrada = true;
+            importar.Show();
+            importar.Close();
+            Assert.True(cerrando, "FormClosing");
+            Assert.True(cerrada, "FormClosed");
+            Assert.True(importar.IsDisposed);
         }
 
         [Fact]

@@ -51,6 +51,12 @@ namespace DocumentosDigitalesDescargas.Tests
                     "Grupo Sur: Distribuidora del Sureste SA de CV, Transportes Peninsulares SA de CV" },
                 arbol.Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + String.Join(", ", n.Nodes.Cast<TreeNode>().Select(h => h.Text))));
 
+            // A list without group header rows keeps every company under its group.
+            CatalogoEmpresas sinEncabezados = new CatalogoEmpresas();
+            sinEncabezados.ListaEmp = ControllerEmpresas.getSingleton().ListaEmpresas.ToArray();
+            sinEncabezados.renderizaLista();
+            Assert.Equal(new[] { 2, 2 }, sinEncabezados.Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Nodes.Count));
+
             // Choosing shows a message box; a timer closes it as a user would.
             Timer cierraMensaje = new Timer { Interval = 100 };
             cierraMensaje.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != catalogo).ToList()) f.Close(); };

@@ -38,7 +38,8 @@ namespace DocumentosDigitalesDescargas
                     nodeKeyToAdd = actual.NombreEmpresa;
 
                 // Companies that share a key share one list, so each group yields a single
-                // top-level node.
+                // top-level node. A company that opens its group's list is its first child; a
+                // group header opens it empty.
                 if (noGrupoEmpresas.TryGetValue(nodeKeyToAdd, out tnList))
                 {
                     tnList.Add(new TreeNode(actual.NombreEmpresa));
@@ -46,6 +47,8 @@ namespace DocumentosDigitalesDescargas
                 else
                 {
                     noGrupoEmpresas.Add(nodeKeyToAdd,new List<TreeNode>());
+                    if (actual.Selectable)
+                        noGrupoEmpresas[nodeKeyToAdd].Add(new TreeNode(actual.NombreEmpresa));
                 }
 
             }

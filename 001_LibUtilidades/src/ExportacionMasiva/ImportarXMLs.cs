@@ -49,8 +49,7 @@ namespace LibUtilidades.ExportacionMasiva
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             folderBrowserDialog.Dispose();
-            base.Dispose();
-            this.Close();
+            base.OnFormClosing(e);
         }
 
         /// <summary>
@@ -92,9 +91,15 @@ namespace LibUtilidades.ExportacionMasiva
                         ManagerControlImport.getSingleton().CountImportadas + " fueron Importados Nuevos y " + ManagerControlImport.getSingleton().CountImportadasYaExistian +
                         " ya existian. Esto en un tiempo total de " + nTiempoTotal.Hours + " hora(s) con " + nTiempoTotal.Minutes + " minuto(s) con " + nTiempoTotal.Seconds + " segundo(s).", "Finalizo:");
                     // Opens the log file with the program Windows associates with it, before
-                    // finaliza() ends the log session.
-                    Process.Start(sPathBitacora);
-                    ManagerBitacora.getSingleton().finaliza();
+                    // finaliza() ends the log session, which it also does when opening fails.
+                    try
+                    {
+                        Process.Start(sPathBitacora);
+                    }
+                    finally
+                    {
+                        ManagerBitacora.getSingleton().finaliza();
+                    }
                 }
                 else
                 {

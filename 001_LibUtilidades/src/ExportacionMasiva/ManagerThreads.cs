@@ -56,7 +56,7 @@ namespace LibUtilidades.ExportacionMasiva {
                     int indice = -1;
                     foreach (WorkThread workThread in listaHilos) {
                         indice++;
-                        if (hiloActual == (maxHilos - 1)) {
+                        if (hiloActual >= maxHilos) {
                             hiloActual = 0;
                         }
                         if (hiloActual == indice) {

@@ -194,9 +194,8 @@ namespace LibUtilidades.ExportacionMasiva
                 new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
 
             alert = new frmProgresoUpload();
-            // This replaces every "0" in the text, and only while the text is still unchanged;
-            // once the count is filled in, later calls keep the old count.
-            tipoProgreso = tipoProgreso.Replace("0", ManagerControlImport.getSingleton().CountEncontrado+"");
+            // The count of this run is written into the text each time the bar is opened.
+            tipoProgreso = "Subiendo " + ManagerControlImport.getSingleton().CountEncontrado + " archivos encontrados ";
             alert.labelMessage.Text =  tipoProgreso + "0%";
 
             //Attach a method to the Canceled event of the ProgressForm
@@ -257,7 +256,7 @@ namespace LibUtilidades.ExportacionMasiva
                                              "Source ---" + ex.Source,
                                              "StackTrace ---" + ex.StackTrace,
                                              "TargetSite ---" + ex.TargetSite,
-                                             "Exception ---" + e.ToString(),
+                                             "Exception ---" + ex.ToString(),
                                              "GetFileLineNumber ---" + st.GetFrame(0).GetFileLineNumber() };
                 File.WriteAllLines(pathLog, lines);
                 MessageBox.Show(ex.Message + " Mas informacion en el Log: " + pathLog, "Error durante la ejecucion:");

@@ -57,7 +57,7 @@ namespace LibUtilidades.ExportacionMasiva
                         {
                             datoXml += s;
                         }
-                        if (ManagerControlImport.getSingleton().Detener) return;
+                        if (ManagerControlImport.getSingleton().Detener || _shouldStop) return;
 
                         //Creará el WEB SERVICE para enviar el XML y registrarlo
                         if (wsdlClient == null)
@@ -141,7 +141,7 @@ namespace LibUtilidades.ExportacionMasiva
                         uuid = letras.Groups[0].Value;
                         p = true;
                     }
-                    if (ManagerControlImport.getSingleton().Detener) return;
+                    if (ManagerControlImport.getSingleton().Detener || _shouldStop) return;
                     if (p)
                     {
                         if (wsdlClient == null)

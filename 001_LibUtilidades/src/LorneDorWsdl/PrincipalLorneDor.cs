@@ -127,7 +127,7 @@ namespace LibUtilidades.LorneDorWsdl
             }
             catch (Exception e)
             {
-                System.IO.File.WriteAllText(@"C:\CFDI_envioWSDLexcepcion.txt", "Error al conectarse con el Servidor, detalle tecnico: " + e.Message+ "StackTrace: " + e.StackTrace);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CFDI_envioWSDLexcepcion.txt"), "Error al conectarse con el Servidor, detalle tecnico: " + e.Message+ "StackTrace: " + e.StackTrace);
                 Console.WriteLine("StackTrace: " + e.StackTrace);
                 Console.WriteLine("Error: " + e.Message);
                 throw new Exception("Error al conectarse con el Servidor, detalle tecnico: " + e.Message);

@@ -22,10 +22,11 @@ namespace LibUtilidades.Serializacion
             try
             {
                 XmlSerializer Ser = new XmlSerializer(typeof(T));
-                XmlTextWriter Escri = new XmlTextWriter(archivo, Encoding.UTF8);
-
-                Ser.Serialize(Escri, clase);
-                Escri.Close();
+                using (XmlTextWriter Escri = new XmlTextWriter(archivo, Encoding.UTF8))
+                {
+                    Ser.Serialize(Escri, clase);
+                    Escri.Close();
+                }
 
                 return true;
             }
@@ -44,10 +45,11 @@ namespace LibUtilidades.Serializacion
             try
             {
                 XmlSerializer Ser = new XmlSerializer(typeof(T));
-                XmlTextWriter Escri = new XmlTextWriter(archivo, Encoding.UTF8);
-
-                Ser.Serialize(Escri, clase, nameSpaces);
-                Escri.Close();
+                using (XmlTextWriter Escri = new XmlTextWriter(archivo, Encoding.UTF8))
+                {
+                    Ser.Serialize(Escri, clase, nameSpaces);
+                    Escri.Close();
+                }
 
                 return true;
             }
@@ -203,13 +205,15 @@ namespace LibUtilidades.Serializacion
             try
             {
                 XmlSerializer Des = new XmlSerializer(typeof(T));
-                XmlTextReader reader = new XmlTextReader(archivo.FullName);
-                reader.XmlResolver = null;
+                using (XmlTextReader reader = new XmlTextReader(archivo.FullName))
+                {
+                    reader.XmlResolver = null;
 
-                T obj = (T)Des.Deserialize(reader);
+                    T obj = (T)Des.Deserialize(reader);
 
-                reader.Close();
-                return obj;
+                    reader.Close();
+                    return obj;
+                }
             }
             catch (Exception ex)
             {
@@ -223,13 +227,15 @@ namespace LibUtilidades.Serializacion
             try
             {
                 XmlSerializer Des = new XmlSerializer(typeof(T));
-                XmlTextReader reader = new XmlTextReader(archivo);
-                reader.XmlResolver = null;
+                using (XmlTextReader reader = new XmlTextReader(archivo))
+                {
+                    reader.XmlResolver = null;
 
-                T obj = (T)Des.Deserialize(reader);
+                    T obj = (T)Des.Deserialize(reader);
 
-                reader.Close();
-                return obj;
+                    reader.Close();
+                    return obj;
+                }
             }
             catch (Exception ex)
             {
@@ -239,17 +245,15 @@ namespace LibUtilidades.Serializacion
         }
 
         /// <summary>
-        /// The string is turned into UTF-8 bytes so the reader can detect the encoding from the
-        /// bytes instead of the declaration.
+        /// The string is read as text, so an encoding named in its XML declaration (utf-16 from
+        /// XmlSerializar2, for example) is not applied to it.
         /// </summary>
         public static T XmlDeserializarStringXml<T>(string sXml)
         {
             try
             {
                 XmlSerializer Des = new XmlSerializer(typeof(T));
-                byte[] byteArray = Encoding.UTF8.GetBytes(sXml);
-                MemoryStream stream = new MemoryStream(byteArray);
-                XmlTextReader reader = new XmlTextReader(stream);
+                XmlTextReader reader = new XmlTextReader(new StringReader(sXml));
                 reader.XmlResolver = null;
 
                 T obj = (T)Des.Deserialize(reader);

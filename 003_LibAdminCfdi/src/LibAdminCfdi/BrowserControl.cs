@@ -573,6 +573,7 @@ namespace LibAdminCfdi
                 // failure.
                 File.WriteAllLines("BitacoraDescargaSAT.txt", mensajesLog);
 
+                progess = 10;
                 trabajando = false;
             }
         }
@@ -649,8 +650,9 @@ namespace LibAdminCfdi
 
                         int sizeToDescarga = lista.Count;
                         // dcarga is one tenth of the batch. With 25 items it is 2.5, and progess
-                        // rises each time count % 2.5 < 1. Batches under 10 instead set progess to
-                        // ceil(count/size*10); for example, 3 of 7 gives 5.
+                        // rises each time count % 2.5 < 1, up to 9; the end of the run sets 10.
+                        // Batches under 10 instead set progess to ceil(count/size*10); for
+                        // example, 3 of 7 gives 5.
                         float dcarga = sizeToDescarga / 10f;
 
                         if (sizeToDescarga < 10)
@@ -692,7 +694,7 @@ namespace LibAdminCfdi
                                 bool exiteArchivo = true;
                                 // The file is polled for up to 30 × 100 ms to appear, then up to
                                 // 50 × 100 ms to become non-empty. Only a non-empty file counts
-                                // toward sumaXML and count.
+                                // toward sumaXML and count; one that never appears is skipped.
                                 while (!fileInfo.Exists)
                                 {
                                     Thread.Sleep(100);
@@ -700,13 +702,14 @@ namespace LibAdminCfdi
                                     espera30s++;
                                     if (espera30s == 30)
                                     {
+                                        exiteArchivo = false;
                                         break;
                                     }
                                     fileInfo = new FileInfo(fileNameCurrent);
                                 }
 
                                 espera30s = 0;
-                                while (fileInfo.Length == 0)
+                                while (exiteArchivo && fileInfo.Length == 0)
                                 {
                                     Thread.Sleep(100);
                                     espera30s++;
@@ -725,7 +728,7 @@ namespace LibAdminCfdi
 
                                 if (haveProgress)
                                 {
-                                    if (count % dcarga < 1)
+                                    if (count % dcarga < 1 && progess < 9)
                                     {
                                         progess++;
                                     }
@@ -782,13 +785,14 @@ namespace LibAdminCfdi
                                         espera30s++;
                                         if (espera30s == 30)
                                         {
+                                            exiteArchivo = false;
                                             break;
                                         }
                                         fileInfo = new FileInfo(fileNameCurrent);
                                     }
 
                                     espera30s = 0;
-                                    while (fileInfo.Length == 0)
+                                    while (exiteArchivo && fileInfo.Length == 0)
                                     {
                                         Thread.Sleep(100);
                                         espera30s++;
@@ -807,7 +811,7 @@ namespace LibAdminCfdi
 
                                     if (haveProgress)
                                     {
-                                        if (count % dcarga < 1)
+                                        if (count % dcarga < 1 && progess < 9)
                                         {
                                             progess++;
                                         }
@@ -827,6 +831,7 @@ namespace LibAdminCfdi
             }
             finally
             {
+                progess = 10;
                 trabajandoDescarga = false;
             }
         }

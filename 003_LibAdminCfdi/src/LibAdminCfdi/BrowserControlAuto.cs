@@ -565,6 +565,7 @@ namespace LibAdminCfdi
                 // Relative path, so the log lands in the current working directory and overwrites
                 // any earlier log.
                 File.WriteAllLines("BitacoraDescargaSAT.txt", strings);
+                progess = 10;
                 trabajando = false;
             }
         }
@@ -802,6 +803,7 @@ namespace LibAdminCfdi
 							"GetFileLineNumber ---" +st.GetFrame(0).GetFileLineNumber()
 						};
                 File.WriteAllLines("BitacoraDescargaSAT.txt", contents);
+                this.progess = 10;
                 this.trabajando = false;
             }
         }
@@ -923,6 +925,7 @@ namespace LibAdminCfdi
                                         descargado = false;
                                         break;
                                     }
+                                    file.Refresh();
                                 }
                                 if (descargado)
                                 {
@@ -932,9 +935,9 @@ namespace LibAdminCfdi
                                 if (showProgress)
                                 {
                                     // With progreso 2.5, count % 2.5 < 1 holds for count 1, 3, 5,
-                                    // 6, 8, 10…. The bar can therefore climb more than 10 steps,
-                                    // and is then reset to 10 at the end.
-                                    if (this.count % progreso < 1)
+                                    // 6, 8, 10…, more than 10 steps, so the bar stops at 9 and
+                                    // the end of the run sets 10.
+                                    if (this.count % progreso < 1 && this.progess < 9)
                                     {
                                         this.progess++;
                                     }
@@ -997,6 +1000,7 @@ namespace LibAdminCfdi
                                             descargado = false;
                                             break;
                                         }
+                                        file.Refresh();
                                     }
                                     if (descargado)
                                     {
@@ -1005,7 +1009,7 @@ namespace LibAdminCfdi
                                     }
                                     if (showProgress)
                                     {
-                                        if (this.count % progreso < 1)
+                                        if (this.count % progreso < 1 && this.progess < 9)
                                         {
                                             this.progess++;
                                         }
@@ -1019,8 +1023,6 @@ namespace LibAdminCfdi
                         }
 
                     }
-                    // Always ends at 10, which stops the BackgroundWorker loop after the download.
-                    this.progess = 10;
                 }
             }
             catch (Exception ex)
@@ -1030,6 +1032,8 @@ namespace LibAdminCfdi
             }
             finally
             {
+                // Always ends at 10, which stops the BackgroundWorker loop after the download.
+                this.progess = 10;
                 // Must run on every exit path, or comienzaDescargaMasiva would spin forever.
                 this.trabajandoDescarga = false;
             }
