@@ -50,10 +50,9 @@ namespace LibUtilidades.Core
         }
 
         /// <summary>
-        /// Expected input is records split by '|', each "group;address address", with both halves
-        /// Base64 encoded and separated by a space. The decoded second half has the form
-        /// "RFC-name". Input without ';' adds nothing; a record without a space or ';' throws.
-        /// Entries are appended, never cleared.
+        /// Expected input is records split by '|', each "id;name RFC-group", with name and
+        /// "RFC-group" Base64 encoded and separated by a space. Input without ';' adds nothing; a
+        /// record without a space or ';' throws. Entries are appended, never cleared.
         /// </summary>
         public void generaEmpresas(String cadena)
         {
@@ -66,28 +65,28 @@ namespace LibUtilidades.Core
                     {
                         if (item.Contains(";"))
                         {
-                            String[] run = item.Split(';');
-                            String[] dirEncodeBase64 = run[1].Split(' ');
+                            String[] registro = item.Split(';');
+                            String[] datosBase64 = registro[1].Split(' ');
                             // Encoding.Default is the machine's ANSI code page, so the text only
                             // decodes correctly if the sender used the same code page.
-                            String direccion = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[0]));
-                            String razonSocial = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[1]));
-                            String[] rfc = razonSocial.Split('-');
-                            // Example: decoded "ABC123-Company" gives RFC "ABC123" and name
-                            // "Company".
-                            listaEmpresas.Add(new DataEmpresas(run[0], direccion, rfc[0], razonSocial.Replace(rfc[0] + "-", "")));
+                            String nombreEmpresa = Encoding.Default.GetString(Convert.FromBase64String(datosBase64[0]));
+                            String rfcYGrupo = Encoding.Default.GetString(Convert.FromBase64String(datosBase64[1]));
+                            String[] rfc = rfcYGrupo.Split('-');
+                            // Example: decoded "ABC123-Grupo" gives RFC "ABC123" and group
+                            // "Grupo".
+                            listaEmpresas.Add(new DataEmpresas(registro[0], nombreEmpresa, rfc[0], rfcYGrupo.Replace(rfc[0] + "-", "")));
                         }
 
                     }
                 }
                 else
                 {
-                    String[] run = cadena.Split(';');
-                    String[] dirEncodeBase64 = run[1].Split(' ');
-                    String direccion = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[0]));
-                    String razonSocial = Encoding.Default.GetString(Convert.FromBase64String(dirEncodeBase64[1]));
-                    String[] rfc = razonSocial.Split('-');
-                    listaEmpresas.Add(new DataEmpresas(run[0], direccion, rfc[0], razonSocial.Replace(rfc[0] + "-", "")));
+                    String[] registro = cadena.Split(';');
+                    String[] datosBase64 = registro[1].Split(' ');
+                    String nombreEmpresa = Encoding.Default.GetString(Convert.FromBase64String(datosBase64[0]));
+                    String rfcYGrupo = Encoding.Default.GetString(Convert.FromBase64String(datosBase64[1]));
+                    String[] rfc = rfcYGrupo.Split('-');
+                    listaEmpresas.Add(new DataEmpresas(registro[0], nombreEmpresa, rfc[0], rfcYGrupo.Replace(rfc[0] + "-", "")));
                 }
             }
         }
@@ -99,33 +98,33 @@ namespace LibUtilidades.Core
         public DataEmpresas[] obtenerArrayEmps()
         {
             int cont = 0;
-            int contDosPor1 = 0;
-            String cadena = "";
-            foreach (DataEmpresas daE in listaEmpresas)
+            int contGrupos = 0;
+            String grupoActual = "";
+            foreach (DataEmpresas empresa in listaEmpresas)
             {
-                if (!cadena.Equals(daE.GrupoEmpresa)) {
-                    cadena = daE.GrupoEmpresa;
+                if (!grupoActual.Equals(empresa.GrupoEmpresa)) {
+                    grupoActual = empresa.GrupoEmpresa;
                     // The first pass counts group changes so the array can be sized. Example: 3
                     // companies in groups A, A, B give 3 + 2 = 5 slots.
-                    contDosPor1++;
+                    contGrupos++;
                 }
             }
-            DataEmpresas[] array = new DataEmpresas[listaEmpresas.Count+ contDosPor1];
-            cadena = "";
-            foreach (DataEmpresas daE in listaEmpresas)
+            DataEmpresas[] array = new DataEmpresas[listaEmpresas.Count+ contGrupos];
+            grupoActual = "";
+            foreach (DataEmpresas empresa in listaEmpresas)
             {
-                if (!cadena.Equals(daE.GrupoEmpresa))
+                if (!grupoActual.Equals(empresa.GrupoEmpresa))
                 {
-                    cadena = daE.GrupoEmpresa;
-                    DataEmpresas empx = new DataEmpresas();
-                    empx.NombreEmpresa = daE.GrupoEmpresa;
+                    grupoActual = empresa.GrupoEmpresa;
+                    DataEmpresas encabezado = new DataEmpresas();
+                    encabezado.NombreEmpresa = empresa.GrupoEmpresa;
                     // The header takes the RFC of the first company in its group.
-                    empx.RfcEmpresa = daE.RfcEmpresa;
-                    empx.Selectable = false;
-                    array[cont] = empx;
+                    encabezado.RfcEmpresa = empresa.RfcEmpresa;
+                    encabezado.Selectable = false;
+                    array[cont] = encabezado;
                     cont++;
                 }
-                array[cont] = daE;
+                array[cont] = empresa;
                 cont++;
             }
             return array;
