@@ -51,8 +51,8 @@ namespace LibUtilidades.ExportacionMasiva {
             } else {
                 // When the pool is full, this loops until an idle worker is found. Because the
                 // method is synchronized, every other caller waits meanwhile.
-                bool fin = true;
-                while (fin) {
+                bool buscando = true;
+                while (buscando) {
                     int indice = -1;
                     foreach (WorkThread workThread in listaHilos) {
                         indice++;
@@ -70,13 +70,13 @@ namespace LibUtilidades.ExportacionMasiva {
                                 workThread.RfcEmpresa = rfcEmpresa;
                                 workThread.Copia = copia;
                                 workThread.run();
-                                fin = false;
+                                buscando = false;
                                 break;
                             }
                         }
                     }
                     // Waits 10 ms after a full pass with no idle worker.
-                    if(fin) Thread.Sleep(10);
+                    if(buscando) Thread.Sleep(10);
                 }
             }           
         }

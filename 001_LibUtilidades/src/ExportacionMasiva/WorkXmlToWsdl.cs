@@ -34,22 +34,22 @@ namespace LibUtilidades.ExportacionMasiva
                         System.Threading.Thread.Sleep(2000);
                         lines = File.ReadAllLines(this.pathFile, System.Text.Encoding.UTF8);
                     }
-                    Boolean p = false;
+                    Boolean esDeLaEmpresa = false;
                     foreach (string s in lines)
                     {
                         string linea = s.Replace("&amp;", "&");
                         if (linea.Contains(rfc))
                         {
-                            p = true;
+                            esDeLaEmpresa = true;
                             break;
                         }
                         if (linea.ToLower().Contains(rfc.ToLower()))
                         {
-                            p = true;
+                            esDeLaEmpresa = true;
                             break;
                         }
                     }
-                    if (p)
+                    if (esDeLaEmpresa)
                     {
                         string datoXml = "";
                         //Procede a leer el XML y obtenerlo en String
@@ -73,16 +73,15 @@ namespace LibUtilidades.ExportacionMasiva
                             String patt = "[a-f0-9A-F]{8}-[a-f0-9A-F]{4}-[a-f0-9A-F]{4}-[a-f0-9A-F]{4}-[a-f0-9A-F]{12}";
                             if (Regex.IsMatch(pathFile, patt))
                             {
-                                Match letras = Regex.Match(pathFile, patt);
-                                uuid = letras.Groups[0].Value;
-                                p = true;
+                                Match coincidencia = Regex.Match(pathFile, patt);
+                                uuid = coincidencia.Groups[0].Value;
                             }
                             if (uuid.Length > 0)
                             {
-                                var datr = wsdlClient.sincronizaBuzonTributario(this.datos, false, uuid, System.Text.Encoding.UTF8.GetBytes(datoXml), ControllerEmpresas.getSingleton().Selected.IdEmpresa, rfcEmpresa, "");
-                                if (datr.Error.Length > 0)
+                                var respBuzon = wsdlClient.sincronizaBuzonTributario(this.datos, false, uuid, System.Text.Encoding.UTF8.GetBytes(datoXml), ControllerEmpresas.getSingleton().Selected.IdEmpresa, rfcEmpresa, "");
+                                if (respBuzon.Error.Length > 0)
                                 {
-                                    resp = new ObjResponse(datr.Error, true);
+                                    resp = new ObjResponse(respBuzon.Error, true);
                                 }
                                 else
                                 {
@@ -97,10 +96,10 @@ namespace LibUtilidades.ExportacionMasiva
 
                         if (resp.getMsjError().Length > 0)
                         {
-                            string tmp = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
-                            if (copia && !File.Exists(tmp))
+                            string copiaEnBitacora = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
+                            if (copia && !File.Exists(copiaEnBitacora))
                             {
-                                File.WriteAllLines(tmp, lines);
+                                File.WriteAllLines(copiaEnBitacora, lines);
                             }
                             ManagerBitacora.getSingleton().escribeLog("Error al importar el archivo: " + this.pathFile + " Servidor Respondio-> " + resp.getMsjError(), false);
                         }
@@ -132,17 +131,17 @@ namespace LibUtilidades.ExportacionMasiva
                 else
                 {
                     Console.WriteLine("El archivo es un pdf->" + this.pathFile);
-                    Boolean p = false;
+                    Boolean tieneUuid = false;
                     String uuid = "";
                     String patt = "[a-f0-9A-F]{8}-[a-f0-9A-F]{4}-[a-f0-9A-F]{4}-[a-f0-9A-F]{4}-[a-f0-9A-F]{12}";
                     if (Regex.IsMatch(pathFile, patt))
                     {
-                        Match letras = Regex.Match(pathFile, patt);
-                        uuid = letras.Groups[0].Value;
-                        p = true;
+                        Match coincidencia = Regex.Match(pathFile, patt);
+                        uuid = coincidencia.Groups[0].Value;
+                        tieneUuid = true;
                     }
                     if (ManagerControlImport.getSingleton().Detener || _shouldStop) return;
-                    if (p)
+                    if (tieneUuid)
                     {
                         if (wsdlClient == null)
                         {
@@ -153,10 +152,10 @@ namespace LibUtilidades.ExportacionMasiva
                             resp = wsdlClient.enviaXMLyPDF(this.datos, System.Text.Encoding.Default.GetBytes(uuid), System.IO.File.ReadAllBytes(this.pathFile), false, ControllerEmpresas.getSingleton().Selected.IdEmpresa);
                         else
                         {
-                            var datr = wsdlClient.sincronizaBuzonTributario(this.datos, false, uuid, System.IO.File.ReadAllBytes(this.pathFile), ControllerEmpresas.getSingleton().Selected.IdEmpresa, ControllerEmpresas.getSingleton().Selected.RfcEmpresa, "");
-                            if (datr.Error.Length > 0)
+                            var respBuzon = wsdlClient.sincronizaBuzonTributario(this.datos, false, uuid, System.IO.File.ReadAllBytes(this.pathFile), ControllerEmpresas.getSingleton().Selected.IdEmpresa, ControllerEmpresas.getSingleton().Selected.RfcEmpresa, "");
+                            if (respBuzon.Error.Length > 0)
                             {
-                                resp = new ObjResponse(datr.Error, true);
+                                resp = new ObjResponse(respBuzon.Error, true);
                             }
                             else
                             {
@@ -165,10 +164,10 @@ namespace LibUtilidades.ExportacionMasiva
                         }
                         if (resp.getMsjError().Length > 0)
                         {
-                            string tmp = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
-                            if (copia && !File.Exists(tmp))
+                            string copiaEnBitacora = ManagerBitacora.getSingleton().obtenerPathLog() + System.IO.Path.DirectorySeparatorChar + (new FileInfo(this.pathFile)).Name;
+                            if (copia && !File.Exists(copiaEnBitacora))
                             {
-                                File.Copy(this.pathFile, tmp);
+                                File.Copy(this.pathFile, copiaEnBitacora);
                             }
                             ManagerBitacora.getSingleton().escribeLog("Error al importar el archivo: " + this.pathFile + " -> " + resp.getMsjError(), false);
                         }

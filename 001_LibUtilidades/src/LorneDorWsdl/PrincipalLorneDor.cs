@@ -29,7 +29,7 @@ namespace LibUtilidades.LorneDorWsdl
                 }
                 else
                 {
-                    return rta.DATA.Value; ;
+                    return rta.DATA.Value;
                 }
 
 
@@ -61,7 +61,7 @@ namespace LibUtilidades.LorneDorWsdl
                 }
                 else
                 {
-                    return new RespLogin(rta.DATA.Value, rta.DATA.Saldo); ;
+                    return new RespLogin(rta.DATA.Value, rta.DATA.Saldo);
                 }
             }
             catch (Exception e)
@@ -90,7 +90,7 @@ namespace LibUtilidades.LorneDorWsdl
                 }
                 else
                 {
-                    return new ObjResponse(rta.DATA.Value, false, rta.DATA.Saldo); ;
+                    return new ObjResponse(rta.DATA.Value, false, rta.DATA.Saldo);
                 }
             }
             catch (System.Exception e)

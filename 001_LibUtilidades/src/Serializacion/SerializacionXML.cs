@@ -159,19 +159,17 @@ namespace LibUtilidades.Serializacion
         /// </summary>
         public static StringWriter XmlSerializar2<T>(T clase)
         {
-            StringWriter memStr = new StringWriter();
+            StringWriter cadenaXml = new StringWriter();
             try
             {
                 XmlSerializer Ser = new XmlSerializer(typeof(T));
-                // This encoding is never passed to the writer.
-                System.Text.Encoding XMLEncoding = System.Text.Encoding.UTF8;
-                XmlTextWriter Escri = new XmlTextWriter(memStr);
+                XmlTextWriter Escri = new XmlTextWriter(cadenaXml);
 
                 Ser.Serialize(Escri, clase);
 
                 Escri.Close();
 
-                return memStr;
+                return cadenaXml;
             }
             catch (Exception ex)
             {
@@ -180,15 +178,15 @@ namespace LibUtilidades.Serializacion
         }
         public static StringWriter XmlSerializar2<T>(T clase, XmlSerializerNamespaces nameSpaces)
         {
-            StringWriter memStr = new StringWriter();
+            StringWriter cadenaXml = new StringWriter();
             try
             {
                 XmlSerializer Ser = new XmlSerializer(typeof(T));
-                XmlTextWriter Escri = new XmlTextWriter(memStr);
+                XmlTextWriter Escri = new XmlTextWriter(cadenaXml);
                 Ser.Serialize(Escri, clase, nameSpaces);
                 Escri.Close();
 
-                return memStr;
+                return cadenaXml;
             }
             catch (Exception ex)
             {
