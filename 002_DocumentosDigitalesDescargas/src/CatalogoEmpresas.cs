@@ -25,12 +25,12 @@ namespace DocumentosDigitalesDescargas
         public void renderizaLista()
         {
 
-            Dictionary<string, List<TreeNode>> noGrupoEmpresas = new Dictionary<string, List<TreeNode>>();
+            Dictionary<string, List<TreeNode>> nodosPorGrupo = new Dictionary<string, List<TreeNode>>();
             string nodeKeyToAdd = "";
             for (int i = 0; i < listaEmp.Length; i++)
             {
                 DataEmpresas actual = listaEmp[i];
-                List<TreeNode> tnList = new List<TreeNode>();
+                List<TreeNode> tnList;
 
                 if (actual.Selectable)
                     nodeKeyToAdd = actual.GrupoEmpresa;
@@ -40,20 +40,20 @@ namespace DocumentosDigitalesDescargas
                 // Companies that share a key share one list, so each group yields a single
                 // top-level node. A company that opens its group's list is its first child; a
                 // group header opens it empty.
-                if (noGrupoEmpresas.TryGetValue(nodeKeyToAdd, out tnList))
+                if (nodosPorGrupo.TryGetValue(nodeKeyToAdd, out tnList))
                 {
                     tnList.Add(new TreeNode(actual.NombreEmpresa));
                 }
                 else
                 {
-                    noGrupoEmpresas.Add(nodeKeyToAdd,new List<TreeNode>());
+                    nodosPorGrupo.Add(nodeKeyToAdd,new List<TreeNode>());
                     if (actual.Selectable)
-                        noGrupoEmpresas[nodeKeyToAdd].Add(new TreeNode(actual.NombreEmpresa));
+                        nodosPorGrupo[nodeKeyToAdd].Add(new TreeNode(actual.NombreEmpresa));
                 }
 
             }
 
-            foreach (KeyValuePair<string, List<TreeNode>> parent in noGrupoEmpresas)
+            foreach (KeyValuePair<string, List<TreeNode>> parent in nodosPorGrupo)
             {
                 List<TreeNode> childs = parent.Value;
                 // Each parent node is built with its children already attached, so the tree is

@@ -38,8 +38,8 @@ namespace DocumentosDigitalesDescargas.ArchivoIni
 
             inifile.Load(nombreIni);
             
-            IniSection section01 = inifile.Sections[0];
-            return new DataControl(section01.Keys["Host"].Value, section01.Keys["Puerto"].Value, section01.Keys["PathDescarga"].Value, section01.Keys["UtlizarDLL"] == null ? "false" : section01.Keys["UtlizarDLL"].Value, section01.Keys["VelocidadDescarga"] == null? "10" : section01.Keys["VelocidadDescarga"].Value);
+            IniSection seccionGlobal = inifile.Sections[0];
+            return new DataControl(seccionGlobal.Keys["Host"].Value, seccionGlobal.Keys["Puerto"].Value, seccionGlobal.Keys["PathDescarga"].Value, seccionGlobal.Keys["UtlizarDLL"] == null ? "false" : seccionGlobal.Keys["UtlizarDLL"].Value, seccionGlobal.Keys["VelocidadDescarga"] == null? "10" : seccionGlobal.Keys["VelocidadDescarga"].Value);
         }
 
         /// <summary>
@@ -49,13 +49,13 @@ namespace DocumentosDigitalesDescargas.ArchivoIni
         {
             IniFile inifile = new IniFile(new IniOptions());
 
-            IniSection section01 = new IniSection(inifile, IniFile.GlobalSectionName);
-            inifile.Sections.Add(section01);
-            section01.Keys.Add(new IniKey(inifile, "Host", datos.Host));
-            section01.Keys.Add(new IniKey(inifile, "Puerto", datos.Puerto));
-            section01.Keys.Add(new IniKey(inifile, "PathDescarga", datos.PathDescarga));
-            section01.Keys.Add(new IniKey(inifile, "UtlizarDLL", "" + datos.UtlizarDLL));
-            section01.Keys.Add(new IniKey(inifile, "VelocidadDescarga", "" + datos.VelocidadDescarga));
+            IniSection seccionGlobal = new IniSection(inifile, IniFile.GlobalSectionName);
+            inifile.Sections.Add(seccionGlobal);
+            seccionGlobal.Keys.Add(new IniKey(inifile, "Host", datos.Host));
+            seccionGlobal.Keys.Add(new IniKey(inifile, "Puerto", datos.Puerto));
+            seccionGlobal.Keys.Add(new IniKey(inifile, "PathDescarga", datos.PathDescarga));
+            seccionGlobal.Keys.Add(new IniKey(inifile, "UtlizarDLL", "" + datos.UtlizarDLL));
+            seccionGlobal.Keys.Add(new IniKey(inifile, "VelocidadDescarga", "" + datos.VelocidadDescarga));
 
             inifile.Save(nombreIni);
             
