@@ -114,8 +114,8 @@ namespace LibAdminCfdi
             alert.Canceled += new EventHandler<EventArgs>(buttonCancel_Click);
             alert.Show();
 
-            Bitmap his = (Bitmap)goButton.Image;
-            his.MakeTransparent(Color.Magenta);
+            Bitmap myBitmap = (Bitmap)goButton.Image;
+            myBitmap.MakeTransparent(Color.Magenta);
         }
 
         private void _browser_DownloadComplete(object sender, EventArgs e)
@@ -170,14 +170,14 @@ namespace LibAdminCfdi
                     // An '&' in the user is replaced with a space first.
                     if (url.StartsWith("https://cfdiau.sat.gob.mx/nidp/wsfed/ep?id=SATUPCFDiCon"))
                     {
-                        HtmlDocument document0 = WebBrowser.Document;
+                        HtmlDocument document = WebBrowser.Document;
                         string usuarioFactor = usuario;
                         if (usuario.Contains("&"))
                             usuarioFactor = usuario.Replace("&", " ");
 
                         Console.Out.WriteLine(usuarioFactor);
-                        document0.GetElementById("Ecom_User_ID").SetAttribute("value", usuarioFactor);
-                        document0.GetElementById("Ecom_Password").SetAttribute("value", pass);
+                        document.GetElementById("Ecom_User_ID").SetAttribute("value", usuarioFactor);
+                        document.GetElementById("Ecom_Password").SetAttribute("value", pass);
                     }
                     break;
             }
@@ -281,15 +281,15 @@ namespace LibAdminCfdi
             try
             {
                 progess = 1;
-                int e = 0;
-                HtmlDocument m = _browser.Document;
-                HtmlElementCollection x = m.GetElementsByTagName("td");
-                HtmlElementCollection z = m.GetElementsByTagName("span");
+                int index = 0;
+                HtmlDocument document = _browser.Document;
+                HtmlElementCollection htmlColViews = document.GetElementsByTagName("td");
+                HtmlElementCollection htmlSpans = document.GetElementsByTagName("span");
 
-                System.Collections.IEnumerator ab = (System.Collections.IEnumerator)x.GetEnumerator();
-                System.Collections.IEnumerator ac = (System.Collections.IEnumerator)z.GetEnumerator();
+                System.Collections.IEnumerator ienum = htmlColViews.GetEnumerator();
+                System.Collections.IEnumerator spanRef = htmlSpans.GetEnumerator();
 
-                e = 0;
+                index = 0;
                 DatosCfdiSat datosFila = new DatosCfdiSat();
                 lista = new List<DatosCfdiSat>();
                 countCancelados = 0;
@@ -301,12 +301,12 @@ namespace LibAdminCfdi
                 bool isNewCfdisAded = false;
                 bool oneTimeData = false;
 
-                while (ab.MoveNext())
+                while (ienum.MoveNext())
                 {
-                    HtmlElement n = (System.Windows.Forms.HtmlElement)ab.Current;
+                    HtmlElement htmlElement = (System.Windows.Forms.HtmlElement)ienum.Current;
                     try
                     {
-                        html = n.OuterHtml;
+                        html = htmlElement.OuterHtml;
                     }
                     catch (Exception) // Por si llega a demasiados Datos
                     {
@@ -315,17 +315,17 @@ namespace LibAdminCfdi
                     }
 
                     // A cell is counted only if its HTML holds a word-break style, which is how
-                    // result cells differ from layout cells. e counts columns within the current
-                    // row.
+                    // result cells differ from layout cells. index counts columns within the
+                    // current row.
                     if (html.ToUpper().Contains("WORD-BREAK"))
                     {
                         datoNeto = html;
-                        e++;
-                        // When e reaches noColumn, the row collected so far is finished. It is
+                        index++;
+                        // When index reaches noColumn, the row collected so far is finished. It is
                         // stored only if its Folio_Fiscal is not already in listaAll, so repeated
-                        // searches never add a duplicate. e is then reset to 1 because this cell
-                        // already belongs to the next row.
-                        if (e == noColumn)
+                        // searches never add a duplicate. index is then reset to 1 because this
+                        // cell already belongs to the next row.
+                        if (index == noColumn)
                         {
                             if (Recibidas)
                             {
@@ -362,7 +362,7 @@ namespace LibAdminCfdi
                             if (isNewCfdisAded)
                                 cfdiMes = cfdiMes + lineaLineal + "\n";
                             lineaLineal = "";
-                            e = 1;
+                            index = 1;
                             isNewCfdisAded = false;
                         }
                         string dataCut = datoNeto.ToUpper();
@@ -403,7 +403,7 @@ namespace LibAdminCfdi
                         // Cell position maps to a DatosCfdiSat field. Positions 11 and 13 are read
                         // but not stored, yet they still go into lineaLineal, which keeps the
                         // summary positions aligned.
-                        switch (e)
+                        switch (index)
                         {
                             case 1:
                                 datosFila.Folio_Fiscal = datoNeto;
@@ -447,7 +447,7 @@ namespace LibAdminCfdi
 
                         // Position 12 is the state column. A download URL is looked up only once
                         // the state is known, because only "VIGENTE" rows get one.
-                        if (e == 12)
+                        if (index == 12)
                         {
                             if (siDescarga)
                             {
@@ -456,14 +456,14 @@ namespace LibAdminCfdi
                                 {
                                     if (datoNeto.ToUpper().Contains("VIGENTE"))
                                     {
-                                        // ac is a single enumerator over all spans, shared across
-                                        // rows and never reset. Each valid row therefore takes the
-                                        // next download button in document order. Received rows
-                                        // that are not valid do not advance it.
-                                        while (ac.MoveNext())
+                                        // spanRef is a single enumerator over all spans, shared
+                                        // across rows and never reset. Each valid row therefore
+                                        // takes the next download button in document order.
+                                        // Received rows that are not valid do not advance it.
+                                        while (spanRef.MoveNext())
                                         {
-                                            HtmlElement o = (System.Windows.Forms.HtmlElement)ac.Current;
-                                            buscaUrl = o.OuterHtml;
+                                            HtmlElement htmlSpan = (System.Windows.Forms.HtmlElement)spanRef.Current;
+                                            buscaUrl = htmlSpan.OuterHtml;
                                             if (buscaUrl.Contains("BtnDescarga") && buscaUrl.Contains("AccionCfdi"))
                                             {
                                                 try
@@ -489,10 +489,10 @@ namespace LibAdminCfdi
                                     // Issued rows advance the button enumerator whether or not the
                                     // row is valid; only valid rows keep the URL. Received rows
                                     // advance it only when valid.
-                                    while (ac.MoveNext())
+                                    while (spanRef.MoveNext())
                                     {
-                                        HtmlElement o = (System.Windows.Forms.HtmlElement)ac.Current;
-                                        buscaUrl = o.OuterHtml;
+                                        HtmlElement htmlSpan = (System.Windows.Forms.HtmlElement)spanRef.Current;
+                                        buscaUrl = htmlSpan.OuterHtml;
                                         if (buscaUrl.Contains("BtnDescarga") && buscaUrl.Contains("AccionCfdi"))
                                         {
                                             if (datoNeto.ToUpper().Contains("VIGENTE"))
@@ -555,9 +555,9 @@ namespace LibAdminCfdi
                     progess = 10;
                     Thread.Sleep(500);
                     if (oneTimeData)
-                        MessageBox.Show((IWin32Window)_browser.Parent, "Los CFDI´s que tiene esta búsqueda ya los tiene en su lista. Puede seguir buscando más y oprimir \"Descargar y Sincronizar\" o puede Cerrar Sesión para continuar.", "Finalizó:");
+                        MessageBox.Show(_browser.Parent, "Los CFDI´s que tiene esta búsqueda ya los tiene en su lista. Puede seguir buscando más y oprimir \"Descargar y Sincronizar\" o puede Cerrar Sesión para continuar.", "Finalizó:");
                     else
-                        MessageBox.Show((IWin32Window)_browser.Parent, "Primero debe indicar la fecha de búsqueda, después oprimir \"Buscar CFDI\" y cuando encuentre resultados ya puede oprimir este boton \"Descargar y Sincronizar\".", "Mensaje:");
+                        MessageBox.Show(_browser.Parent, "Primero debe indicar la fecha de búsqueda, después oprimir \"Buscar CFDI\" y cuando encuentre resultados ya puede oprimir este boton \"Descargar y Sincronizar\".", "Mensaje:");
                 }
             }
             catch (Exception _ex)
@@ -610,8 +610,8 @@ namespace LibAdminCfdi
                     Application.DoEvents();
                 }
             }
-            catch(Exception exa){
-                respuesta = "BrowserControl.comienzaDescargaMasiva()->"+exa.ToString();
+            catch(Exception ex){
+                respuesta = "BrowserControl.comienzaDescargaMasiva()->"+ex.ToString();
                 trabajando = false;
             }
 }
@@ -629,21 +629,21 @@ namespace LibAdminCfdi
                     // is created on first use. The trailing separator matters because file names
                     // are appended straight to FullName.
                     string barra = System.IO.Path.DirectorySeparatorChar.ToString();
-                    DirectoryInfo dipy = null;
+                    DirectoryInfo dir = null;
                     if (Recibidas)
                     {
-                        dipy = new DirectoryInfo(pathBandeja + barra + "RECIBIDOS" + barra);
-                        if (!dipy.Exists)
-                            dipy.Create();
+                        dir = new DirectoryInfo(pathBandeja + barra + "RECIBIDOS" + barra);
+                        if (!dir.Exists)
+                            dir.Create();
                     }
                     else
                     {
-                        dipy = new DirectoryInfo(pathBandeja + barra + "EMITIDOS" + barra);
-                        if (!dipy.Exists)
-                            dipy.Create();
+                        dir = new DirectoryInfo(pathBandeja + barra + "EMITIDOS" + barra);
+                        if (!dir.Exists)
+                            dir.Create();
                     }
 
-                    IEnumerator<DatosCfdiSat> i = (IEnumerator<DatosCfdiSat>)lista.GetEnumerator();
+                    IEnumerator<DatosCfdiSat> ienum = lista.GetEnumerator();
                     bool haveProgress = true;
                     if (soloUUIDs == null)
                     {
@@ -660,18 +660,18 @@ namespace LibAdminCfdi
                             haveProgress = false;
                         }
 
-                        while (i.MoveNext())
+                        while (ienum.MoveNext())
                         {
-                            if (i.Current.UrlDescarga != null)
+                            if (ienum.Current.UrlDescarga != null)
                             {
                                 System.Threading.Thread.Sleep(50);
                                 // File names run receiver_issuer_UUID for received invoices and
                                 // issuer_receiver_UUID for issued ones. An existing file is
                                 // downloaded again only when it is under 500 bytes.
                                 if (Recibidas)
-                                    fileNameCurrent = dipy.FullName + i.Current.RFC_Receptor + "_" + i.Current.Rfc_Emisor + "_" + i.Current.Folio_Fiscal + ".xml";
+                                    fileNameCurrent = dir.FullName + ienum.Current.RFC_Receptor + "_" + ienum.Current.Rfc_Emisor + "_" + ienum.Current.Folio_Fiscal + ".xml";
                                 else
-                                    fileNameCurrent = dipy.FullName + i.Current.Rfc_Emisor + "_" + i.Current.RFC_Receptor + "_" + i.Current.Folio_Fiscal + ".xml";
+                                    fileNameCurrent = dir.FullName + ienum.Current.Rfc_Emisor + "_" + ienum.Current.RFC_Receptor + "_" + ienum.Current.Folio_Fiscal + ".xml";
 
 
                                 contadorDescargas++;
@@ -681,12 +681,12 @@ namespace LibAdminCfdi
                                 {
                                     if (fileInfo.Length < 500)
                                     {
-                                        fileInfo = localDownloadFile(i.Current.UrlDescarga, fileNameCurrent);
+                                        fileInfo = localDownloadFile(ienum.Current.UrlDescarga, fileNameCurrent);
                                     }
                                 }
                                 else
                                 {
-                                    fileInfo = localDownloadFile(i.Current.UrlDescarga, fileNameCurrent);
+                                    fileInfo = localDownloadFile(ienum.Current.UrlDescarga, fileNameCurrent);
                                 }
 
                                 fileInfo = new FileInfo(fileNameCurrent);
@@ -750,7 +750,7 @@ namespace LibAdminCfdi
                             haveProgress = false;
                         }
 
-                        while (i.MoveNext())
+                        while (ienum.MoveNext())
                         {
                             // With soloUUIDs set, only rows whose Folio_Fiscal is listed are
                             // downloaded, and they are always overwritten. Progress is scaled to
@@ -759,7 +759,7 @@ namespace LibAdminCfdi
                             int j;
                             for (j = 0; j < soloUUIDs.Length; j++)
                             {
-                                if (soloUUIDs[j].Equals(i.Current.Folio_Fiscal))
+                                if (soloUUIDs[j].Equals(ienum.Current.Folio_Fiscal))
                                 {
                                     isMe = true;
                                     break;
@@ -768,15 +768,15 @@ namespace LibAdminCfdi
 
                             if (isMe)
                             {
-                                if (i.Current.UrlDescarga != null)
+                                if (ienum.Current.UrlDescarga != null)
                                 {
                                     System.Threading.Thread.Sleep(50);
                                     if (Recibidas)
-                                        fileNameCurrent = dipy.FullName + i.Current.RFC_Receptor + "_" + i.Current.Rfc_Emisor + "_" + i.Current.Folio_Fiscal + ".xml";
+                                        fileNameCurrent = dir.FullName + ienum.Current.RFC_Receptor + "_" + ienum.Current.Rfc_Emisor + "_" + ienum.Current.Folio_Fiscal + ".xml";
                                     else
-                                        fileNameCurrent = dipy.FullName + i.Current.Rfc_Emisor + "_" + i.Current.RFC_Receptor + "_" + i.Current.Folio_Fiscal + ".xml";
+                                        fileNameCurrent = dir.FullName + ienum.Current.Rfc_Emisor + "_" + ienum.Current.RFC_Receptor + "_" + ienum.Current.Folio_Fiscal + ".xml";
 
-                                    FileInfo fileInfo = localDownloadFile(i.Current.UrlDescarga, fileNameCurrent);
+                                    FileInfo fileInfo = localDownloadFile(ienum.Current.UrlDescarga, fileNameCurrent);
                                     int espera30s = 0;
                                     bool exiteArchivo = true;
                                     while (!fileInfo.Exists)
@@ -826,8 +826,8 @@ namespace LibAdminCfdi
                     }
                 }
             }
-            catch (Exception exaa){
-                respuesta = "BrowserControl.ThreadDownload()->" + exaa.ToString();
+            catch (Exception ex){
+                respuesta = "BrowserControl.ThreadDownload()->" + ex.ToString();
             }
             finally
             {
@@ -1033,19 +1033,19 @@ namespace LibAdminCfdi
                     {
                         respuesta = respuesta.Substring(0, respuesta.Length - 1);
                     }
-                    string[] CFDIueRencontrados = respuesta.Split(new Char[] { '\n' });
-                    queIni.Enqueue("TotalCFDIs=" + CFDIueRencontrados.Length);
+                    string[] CFDIsEncontrados = respuesta.Split(new Char[] { '\n' });
+                    queIni.Enqueue("TotalCFDIs=" + CFDIsEncontrados.Length);
 
                     string[] datosCFDI;
                     string datos;
                     int i;
                     if (!Recibidas)
                     {
-                        for (i = 0; i < CFDIueRencontrados.Length; i++)
+                        for (i = 0; i < CFDIsEncontrados.Length; i++)
                         {
                             queIni.Enqueue("[CFDI" + (i + 1) + "]");                              
 
-                            datos = CFDIueRencontrados[i];
+                            datos = CFDIsEncontrados[i];
                             // Each line starts with '|', so index 0 is empty and the fields begin
                             // at 1. Issued rows carry an extra empty field at the end, and their
                             // cancellation date is written as N/A. Received rows read it from
@@ -1068,11 +1068,11 @@ namespace LibAdminCfdi
                     }
                     else
                     {
-                        for (i = 0; i < CFDIueRencontrados.Length; i++)
+                        for (i = 0; i < CFDIsEncontrados.Length; i++)
                         {
                             queIni.Enqueue("[CFDI" + (i + 1) + "]");
 
-                            datos = CFDIueRencontrados[i];
+                            datos = CFDIsEncontrados[i];
                             datosCFDI = datos.Split(new Char[] { '|' });
                             queIni.Enqueue("UUID=" + datosCFDI[1]);
                             queIni.Enqueue("RFC_Emisor=" + datosCFDI[2]);

@@ -551,7 +551,7 @@ namespace LibAdminCfdi
                 // Frame 0 of the trace is the throw site; its file line number is only available
                 // when debug symbols are present.
                 respuesta = "BrowserControlAuto.ThreadIteraColumnas()->" + ex.ToString() + "<->" + st.GetFrame(0).GetFileLineNumber() + "<-cfdiMes->" + cfdiMes + "<-";
-                string[] strings =
+                string[] mensajesLog =
 						{
 							"Exception a las " + DateTime.Now,
 							"Message ---" + ex.Message,
@@ -564,7 +564,7 @@ namespace LibAdminCfdi
 						};
                 // Relative path, so the log lands in the current working directory and overwrites
                 // any earlier log.
-                File.WriteAllLines("BitacoraDescargaSAT.txt", strings);
+                File.WriteAllLines("BitacoraDescargaSAT.txt", mensajesLog);
                 progess = 10;
                 trabajando = false;
             }
@@ -583,10 +583,10 @@ namespace LibAdminCfdi
                 Int32 index = 0;
                 this.progess = 8;
                 HtmlDocument document = this._browser.Document;
-                HtmlElementCollection elementsByTagName = document.GetElementsByTagName("td");
-                HtmlElementCollection elementsByTagName2 = document.GetElementsByTagName("img");
-                System.Collections.IEnumerator enumerator = elementsByTagName.GetEnumerator();
-                System.Collections.IEnumerator enumerator2 = elementsByTagName2.GetEnumerator();
+                HtmlElementCollection htmlColViews = document.GetElementsByTagName("td");
+                HtmlElementCollection HtmlImgs = document.GetElementsByTagName("img");
+                System.Collections.IEnumerator ienum = htmlColViews.GetEnumerator();
+                System.Collections.IEnumerator imgref = HtmlImgs.GetEnumerator();
                 index = 0;
                 AdminCFDI.DatosCfdiSat fila = new AdminCFDI.DatosCfdiSat();
                 lista = new List<AdminCFDI.DatosCfdiSat>();
@@ -600,9 +600,9 @@ namespace LibAdminCfdi
                 DateTime fechaInicialCFDI = DateTime.Parse(this.fechaInicial); //Esta es la fecha inicial establecida en el browser
                 DateTime fechaFinalCFDI = DateTime.Parse(this.fechaFinal);//Esta es la fecha Final establecida en el browser
 
-                while (enumerator.MoveNext())
+                while (ienum.MoveNext())
                 {
-                    HtmlElement htmlElement = (HtmlElement)enumerator.Current;
+                    HtmlElement htmlElement = (HtmlElement)ienum.Current;
                     try
                     {
                         text = htmlElement.OuterHtml;
@@ -707,9 +707,9 @@ namespace LibAdminCfdi
                             {
                                 if (textAntes.ToUpper().Contains("VIGENTE"))
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (imgref.MoveNext())
                                     {
-                                        textUrl = ((HtmlElement)enumerator2.Current).OuterHtml;
+                                        textUrl = ((HtmlElement)imgref.Current).OuterHtml;
                                         if (textUrl.Contains("BtnDescarga") && textUrl.Contains("World-download.png"))
                                         {
                                             try
@@ -730,9 +730,9 @@ namespace LibAdminCfdi
                             }
                             else
                             {
-                                while (enumerator2.MoveNext())
+                                while (imgref.MoveNext())
                                 {
-                                    textUrl = ((HtmlElement)enumerator2.Current).OuterHtml;
+                                    textUrl = ((HtmlElement)imgref.Current).OuterHtml;
                                     if (textUrl.Contains("BtnDescarga") && textUrl.Contains("World-download.png"))
                                     {
                                         if (textAntes.ToUpper().Contains("VIGENTE"))
@@ -791,7 +791,7 @@ namespace LibAdminCfdi
             {
                 System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(ex, true);
                 this.respuesta = "BrowserControlAuto.ThreadIteraColumnas()->" + ex.ToString() + "<->" + st.GetFrame(0).GetFileLineNumber() + "<-cfdiMes->" + this.cfdiMes + "<-";
-                string[] contents =
+                string[] mensajesLog =
 						{
 							"Exception a las " + DateTime.Now,
 							"Message ---" + ex.Message,
@@ -802,7 +802,7 @@ namespace LibAdminCfdi
 							"Exception ---" +ex.ToString(),
 							"GetFileLineNumber ---" +st.GetFrame(0).GetFileLineNumber()
 						};
-                File.WriteAllLines("BitacoraDescargaSAT.txt", contents);
+                File.WriteAllLines("BitacoraDescargaSAT.txt", mensajesLog);
                 this.progess = 10;
                 this.trabajando = false;
             }
@@ -866,12 +866,12 @@ namespace LibAdminCfdi
                     bool showProgress = true;
                     if (soloUUIDs == null)
                     {
-                        int lengt = this.lista.Count;
+                        int sizeToDescarga = this.lista.Count;
                         // For 10 or more items, progress advances in tenths. With fewer than 10 it
                         // is recomputed as ceil(count/total*10). Example: 25 items gives progreso
                         // 2.5.
-                        float progreso = lengt / 10f;
-                        if (lengt < 10)
+                        float progreso = sizeToDescarga / 10f;
+                        if (sizeToDescarga < 10)
                         {
                             showProgress = false;
                         }
@@ -944,16 +944,16 @@ namespace LibAdminCfdi
                                 }
                                 else
                                 {
-                                    this.progess = (int)Math.Ceiling((double)this.count / (double)lengt * 10);
+                                    this.progess = (int)Math.Ceiling((double)this.count / (double)sizeToDescarga * 10);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        int lengt = soloUUIDs.Length;
-                        float progreso = lengt / 10f;
-                        if (lengt < 10)
+                        int sizeToDescarga = soloUUIDs.Length;
+                        float progreso = sizeToDescarga / 10f;
+                        if (sizeToDescarga < 10)
                         {
                             showProgress = false;
                         }
@@ -1016,7 +1016,7 @@ namespace LibAdminCfdi
                                     }
                                     else
                                     {
-                                        this.progess = (int)Math.Ceiling((double)this.count / (double)lengt * 10);
+                                        this.progess = (int)Math.Ceiling((double)this.count / (double)sizeToDescarga * 10);
                                     }
                                 }
                             }
