@@ -690,7 +690,7 @@ namespace LibAdminCfdi
                                 }
 
                                 fileInfo = new FileInfo(fileNameCurrent);
-                                int espera30s = 0;
+                                int conteo = 0;
                                 bool exiteArchivo = true;
                                 // The file is polled for up to 30 × 100 ms to appear, then up to
                                 // 50 × 100 ms to become non-empty. Only a non-empty file counts
@@ -699,8 +699,8 @@ namespace LibAdminCfdi
                                 {
                                     Thread.Sleep(100);
                                     Console.WriteLine("el archivo->" + fileNameCurrent + "<-NO Existia cuando Pregunte");                                    
-                                    espera30s++;
-                                    if (espera30s == 30)
+                                    conteo++;
+                                    if (conteo == 30)
                                     {
                                         exiteArchivo = false;
                                         break;
@@ -708,12 +708,12 @@ namespace LibAdminCfdi
                                     fileInfo = new FileInfo(fileNameCurrent);
                                 }
 
-                                espera30s = 0;
+                                conteo = 0;
                                 while (exiteArchivo && fileInfo.Length == 0)
                                 {
                                     Thread.Sleep(100);
-                                    espera30s++;
-                                    if (espera30s == 50)
+                                    conteo++;
+                                    if (conteo == 50)
                                     {
                                         exiteArchivo = false;
                                         break;
@@ -755,18 +755,18 @@ namespace LibAdminCfdi
                             // With soloUUIDs set, only rows whose Folio_Fiscal is listed are
                             // downloaded, and they are always overwritten. Progress is scaled to
                             // the list's length, not to lista's.
-                            bool isMe = false;
+                            bool descargar = false;
                             int j;
                             for (j = 0; j < soloUUIDs.Length; j++)
                             {
                                 if (soloUUIDs[j].Equals(ienum.Current.Folio_Fiscal))
                                 {
-                                    isMe = true;
+                                    descargar = true;
                                     break;
                                 }
                             }
 
-                            if (isMe)
+                            if (descargar)
                             {
                                 if (ienum.Current.UrlDescarga != null)
                                 {
@@ -777,13 +777,13 @@ namespace LibAdminCfdi
                                         fileNameCurrent = dir.FullName + ienum.Current.Rfc_Emisor + "_" + ienum.Current.RFC_Receptor + "_" + ienum.Current.Folio_Fiscal + ".xml";
 
                                     FileInfo fileInfo = localDownloadFile(ienum.Current.UrlDescarga, fileNameCurrent);
-                                    int espera30s = 0;
+                                    int conteo = 0;
                                     bool exiteArchivo = true;
                                     while (!fileInfo.Exists)
                                     {
                                         Thread.Sleep(100);
-                                        espera30s++;
-                                        if (espera30s == 30)
+                                        conteo++;
+                                        if (conteo == 30)
                                         {
                                             exiteArchivo = false;
                                             break;
@@ -791,12 +791,12 @@ namespace LibAdminCfdi
                                         fileInfo = new FileInfo(fileNameCurrent);
                                     }
 
-                                    espera30s = 0;
+                                    conteo = 0;
                                     while (exiteArchivo && fileInfo.Length == 0)
                                     {
                                         Thread.Sleep(100);
-                                        espera30s++;
-                                        if (espera30s == 50)
+                                        conteo++;
+                                        if (conteo == 50)
                                         {
                                             exiteArchivo = false;
                                             break;
@@ -1037,7 +1037,7 @@ namespace LibAdminCfdi
                     queIni.Enqueue("TotalCFDIs=" + CFDIsEncontrados.Length);
 
                     string[] datosCFDI;
-                    string datos;
+                    string lineaCFDI;
                     int i;
                     if (!Recibidas)
                     {
@@ -1045,12 +1045,12 @@ namespace LibAdminCfdi
                         {
                             queIni.Enqueue("[CFDI" + (i + 1) + "]");                              
 
-                            datos = CFDIsEncontrados[i];
+                            lineaCFDI = CFDIsEncontrados[i];
                             // Each line starts with '|', so index 0 is empty and the fields begin
                             // at 1. Issued rows carry an extra empty field at the end, and their
                             // cancellation date is written as N/A. Received rows read it from
                             // index 14.
-                            datosCFDI = datos.Split(new Char[] { '|' });
+                            datosCFDI = lineaCFDI.Split(new Char[] { '|' });
                             queIni.Enqueue("UUID=" + datosCFDI[1]);
                             queIni.Enqueue("RFC_Emisor=" + datosCFDI[2]);
                             queIni.Enqueue("Nombre_Emisor=" + datosCFDI[3]);
@@ -1072,8 +1072,8 @@ namespace LibAdminCfdi
                         {
                             queIni.Enqueue("[CFDI" + (i + 1) + "]");
 
-                            datos = CFDIsEncontrados[i];
-                            datosCFDI = datos.Split(new Char[] { '|' });
+                            lineaCFDI = CFDIsEncontrados[i];
+                            datosCFDI = lineaCFDI.Split(new Char[] { '|' });
                             queIni.Enqueue("UUID=" + datosCFDI[1]);
                             queIni.Enqueue("RFC_Emisor=" + datosCFDI[2]);
                             queIni.Enqueue("Nombre_Emisor=" + datosCFDI[3]);
