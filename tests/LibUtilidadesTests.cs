@@ -104,6 +104,9 @@ namespace DocumentosDigitalesDescargas.Tests
             ControllerEmpresas.getSingleton().conectaDocsDigs(Ayudas.Datos());
             DataEmpresas norte = ControllerEmpresas.getSingleton().ListaEmpresas.First(e => e.RfcEmpresa == Ayudas.RfcNorte);
             ControllerEmpresas.getSingleton().Selected = norte;
+            // One worker: Debian's Mono crashes now and then when several LorneDor clients
+            // generate their serializers at once (see the README).
+            ControllerEmpresas.getSingleton().HilosMaximos = 1;
             return norte;
         }
 
@@ -146,9 +149,8 @@ namespace DocumentosDigitalesDescargas.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(carpeta, "roto.xml")) + "\n", File.ReadAllText(Path.Combine(carpeta, "Bitacora de Importacion", "roto.xml")));
             Assert.False(File.Exists(Path.Combine(carpeta, "Bitacora de Importacion", "otra.xml")));
 
-            // Without "Hacer una copia" the same failures leave no copy, on workers reused from the run
-            // above; with one worker allowed, that one worker takes every file in turn.
-            ControllerEmpresas.getSingleton().HilosMaximos = 1;
+            // Without "Hacer una copia" the same failures leave no copy; the one worker reused from the
+            // run above takes every file in turn.
             string otraCarpeta = Ayudas.Temporal();
             for (int i = 0; i < 12; i++)
                 File.WriteAllText(Path.Combine(otraCarpeta, "roto" + i + ".xml"), "<cfdi:Comprobante Rfc=\"CNO010101AB1\"");
